@@ -411,6 +411,7 @@ namespace MXDDoctor
             resources.ApplyResources(this.btnBrowseForTargetMXD, "btnBrowseForTargetMXD");
             this.btnBrowseForTargetMXD.Name = "btnBrowseForTargetMXD";
             this.btnBrowseForTargetMXD.UseVisualStyleBackColor = true;
+            this.btnBrowseForTargetMXD.Click += new System.EventHandler(this.btnBrowseForTargetMXD_Click);
             // 
             // txtTargetMXD
             // 

@@ -9,6 +9,7 @@ using ESRI.ArcGIS.SystemUtility;
 using stdole;
 using System;
 using System.Drawing;
+using Font = System.Drawing.Font;
 
 namespace MXDDoctor
 {
@@ -636,6 +637,184 @@ namespace MXDDoctor
             }
         }
 
+        /// <summary>
+        /// Diagnoses the source document. A part's status key is true when it loads, its status box
+        /// is checked when it is present, and its status picture tells which of the two holds. A
+        /// file that is not a map document throws to the caller.
+        /// </summary>
+        private void ValidateMapdocument()
+        {
+            string strMXD = txtSourceMXD.Text;
+
+            // Every map is listed, starting with its index, because PreviewDataFrame parses the
+            // index from the entry and refuses the entries marked "Invalid Map".
+            comboNumberofItems.Items.Clear();
+            int intMapCount = _DocumentHelper.get_MapCount(strMXD);
+            int intValidMaps = 0;
+            for (int intIndex = 0; intIndex < intMapCount; intIndex++)
+            {
+                IMap map = LoadPart(() => _DocumentHelper.get_Map(strMXD, intIndex)) as IMap;
+                if (map != null)
+                {
+                    comboNumberofItems.Items.Add(intIndex.ToString() + " - " + map.Name);
+                    intValidMaps++;
+                }
+                else
+                {
+                    comboNumberofItems.Items.Add(intIndex.ToString() + " - Invalid Map");
+                }
+            }
+            if (comboNumberofItems.Items.Count > 0)
+            {
+                comboNumberofItems.SelectedIndex = 0;
+            }
+
+            bool blnVBAProject;
+            _DocumentHelper.Present(strMXD, "VBAProject", out blnVBAProject);
+            _StatusCollection["Maps"] = intValidMaps > 0;
+            _StatusCollection["PageLayout"] = LoadPart(() => _DocumentHelper.get_Object(strMXD,
+                esriDocumentHelperObjectTypes.esriDocumentPageLayout)) != null;
+            _StatusCollection["PreviewPicture"] = LoadPart(() => _DocumentHelper.get_Object(strMXD,
+                esriDocumentHelperObjectTypes.esriDocumentPreviewPicture)) != null;
+            _StatusCollection["StyleGallery"] = LoadPart(() => _DocumentHelper.get_Object(strMXD,
+                esriDocumentHelperObjectTypes.esriDocumentStyleGallery)) != null;
+            _StatusCollection["VBAProject"] = blnVBAProject;
+
+            // EnableRepairUI(false) disables the target group too, so EnableDocUI(true) follows it
+            // and the repair options wait for a target. EnableDocUI resets the status pictures.
+            EnableRepairUI(false);
+            EnableDocUI(true);
+
+            ShowStatus("Maps", chkStatusMaps, picStatusMaps, intValidMaps < intMapCount);
+            ShowStatus("PageLayout", chkStatusPageLayout, picStatusPageLayout, false);
+            ShowStatus("PreviewPicture", chkStatusPreview, picStatusPreview, false);
+            ShowStatus("StyleGallery", chkStatusStyleGallery, picStatusStyleGallery, false);
+            ShowStatus("VBAProject", chkStatusVBAProject, picStatusVBAProject, false);
+        }
+
+        /// <summary>
+        /// A part whose loading throws is a part that does not load.
+        /// </summary>
+        private object LoadPart(Func<object> load)
+        {
+            try
+            {
+                return load();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// "Question" when the part is missing, "Red" when it does not load, "Exclamation" when only
+        /// some of it loads, "Green" when it loads.
+        /// </summary>
+        private void ShowStatus(string strElement, CheckBox chkStatus, PictureBox picStatus, bool blnPartly)
+        {
+            bool blnPresent;
+            _DocumentHelper.Present(txtSourceMXD.Text, strElement, out blnPresent);
+            chkStatus.Checked = blnPresent;
+
+            if (blnPresent == false)
+            {
+                picStatus.Image = imlChecks.Images["Question"];
+            }
+            else if (_StatusCollection[strElement] == false)
+            {
+                picStatus.Image = imlChecks.Images["Red"];
+            }
+            else if (blnPartly)
+            {
+                picStatus.Image = imlChecks.Images["Exclamation"];
+            }
+            else
+            {
+                picStatus.Image = imlChecks.Images["Green"];
+            }
+        }
+
+        private void btnBrowseForTargetMXD_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // A cancelled dialog leaves the target as it is.
+                string strTarget = GetSaveFileName(Path.GetFileNameWithoutExtension(txtSourceMXD.Text) + "_fixed.mxd",
+                    Properties.Resources.SelectTarget, Properties.Resources.MapDoc + " (*.mxd)|*.mxd");
+                if (strTarget == "")
+                {
+                    return;
+                }
+                txtTargetMXD.Text = strTarget;
+                SyncTargetTab();
+            }
+            catch (Exception ex)
+            {
+                RTLMessageBox.Show(Properties.Resources.ErrorCaption + ": " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Writes the target anew: an empty map document into which the parts that the options
+        /// select are copied from the source, each step reported in the progress box.
+        /// </summary>
+        private void btnCreateFixedDocument_Click(object sender, EventArgs e)
+        {
+            string strSource = txtSourceMXD.Text;
+            string strTarget = txtTargetMXD.Text;
+            AddText("");
+
+            try
+            {
+                AddText(string.Format(Properties.Resources.RepairCreate, strTarget) + Environment.NewLine);
+                IMapDocument mapDocument = new MapDocument();
+                mapDocument.New(strTarget);
+                mapDocument.Save(true, false);
+
+                if (chkPageLayout.Checked)
+                {
+                    if (optionPageLayoutOnly.Checked || optionPageLayoutandValidMaps.Checked || optionPageLayoutandNewMap.Checked)
+                    {
+                        ReplacePart(esriDocumentHelperReplacementObjectTypes.esriDocumentReplacePageLayout, Properties.Resources.RepairPageLayout);
+                    }
+                    if (optionMapsOnly.Checked || optionPageLayoutandValidMaps.Checked)
+                    {
+                        ReplacePart(esriDocumentHelperReplacementObjectTypes.esriDocumentReplaceMaps, Properties.Resources.RepairMaps);
+                    }
+                    if (optionPageLayoutandNewMap.Checked)
+                    {
+                        ReplacePart(esriDocumentHelperReplacementObjectTypes.esriDocumentReplaceNewMap, Properties.Resources.RepairNewMap);
+                    }
+                }
+                if (chkRepairVBAProject.Checked)
+                {
+                    ReplacePart(esriDocumentHelperReplacementObjectTypes.esriDocumentReplaceVBAProject, Properties.Resources.RepairVBAProject);
+                }
+                if (chkRepairStyleGallery.Checked)
+                {
+                    ReplacePart(esriDocumentHelperReplacementObjectTypes.esriDocumentReplaceStyleGallery, Properties.Resources.RepairStyleGallery);
+                }
+                if (chkRepairPreviewImage.Checked)
+                {
+                    ReplacePart(esriDocumentHelperReplacementObjectTypes.esriDocumentReplacePreviewPicture, Properties.Resources.RepairPreviewPicture);
+                }
+
+                AddText(Properties.Resources.RepairDone);
+                RTLMessageBox.Show(Properties.Resources.RepairDone);
+            }
+            catch (Exception ex)
+            {
+                AddText(Properties.Resources.ErrorCaption + ": " + ex.Message);
+                RTLMessageBox.Show(Properties.Resources.ErrorCaption + ": " + ex.Message);
+            }
+        }
+
+        private void ReplacePart(esriDocumentHelperReplacementObjectTypes type, string strStep)
+        {
+            AddText(strStep + Environment.NewLine);
+            _DocumentHelper.ReplaceObject(txtSourceMXD.Text, txtTargetMXD.Text, type);
+        }
 
         /// <summary>
         /// Status icons are reset to "Empty" when the groups are enabled and to "EmptyGrey" when
