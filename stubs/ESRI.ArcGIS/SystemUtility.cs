@@ -120,12 +120,19 @@ namespace ESRI.ArcGIS.SystemUtility
                     type == esriDocumentHelperReplacementObjectTypes.esriDocumentReplaceNewMap)
                 {
                     Storage maps = Recreate(target, "Maps").CreateStorage("Maps");
-                    List<KeyValuePair<string, string>> copied = type == esriDocumentHelperReplacementObjectTypes.esriDocumentReplaceNewMap
-                        ? new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("New Map", NewMap) }
-                        : ReadMaps(source).FindAll(map => LoadMap(map.Key, map.Value) != null);
-                    foreach (KeyValuePair<string, string> map in copied)
+                    if (type == esriDocumentHelperReplacementObjectTypes.esriDocumentReplaceNewMap)
                     {
-                        WriteStream(maps, map.Key, Encoding.UTF8.GetBytes(map.Value));
+                        WriteStream(maps, "New Map", Encoding.UTF8.GetBytes(NewMap));
+                    }
+                    else
+                    {
+                        foreach (KeyValuePair<string, string> map in ReadMaps(source))
+                        {
+                            if (LoadMap(map.Key, map.Value) != null)
+                            {
+                                WriteStream(maps, map.Key, Encoding.UTF8.GetBytes(map.Value));
+                            }
+                        }
                     }
                 }
                 else if (type == esriDocumentHelperReplacementObjectTypes.esriDocumentReplaceVBAProject)
