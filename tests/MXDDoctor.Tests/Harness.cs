@@ -168,7 +168,7 @@ namespace MXDDoctor.Tests
             }
         }
 
-        /// <summary>The root entries of a document, and the streams of its Maps storage as "Maps/name".</summary>
+        /// <summary>The root entries of a document, and the entries of each root storage as "storage/name".</summary>
         public static List<string> Entries(string path)
         {
             List<string> entries = new List<string>();
@@ -177,9 +177,9 @@ namespace MXDDoctor.Tests
                 foreach (EntryInfo entry in root.EnumerateEntries())
                 {
                     entries.Add(entry.Name);
-                    if (entry.Name == "Maps")
+                    if (entry.Type == EntryType.Storage)
                     {
-                        entries.AddRange(root.OpenStorage("Maps").EnumerateEntries().Select(map => "Maps/" + map.Name));
+                        entries.AddRange(root.OpenStorage(entry.Name).EnumerateEntries().Select(child => entry.Name + "/" + child.Name));
                     }
                 }
             }

@@ -150,12 +150,7 @@ namespace MXDDoctor.Tests
                 }
                 h.Click("btnCreateFixedDocument_Click");
 
-                List<string> entries = Harness.Entries(target);
-                if (entries.Contains("VBAProject"))
-                {
-                    entries.Add("VBAProject/PROJECT");
-                }
-                Assert.Equal(expected, string.Join(" ", entries));
+                Assert.Equal(expected, string.Join(" ", Harness.Entries(target)));
             }
         }
 
