@@ -339,12 +339,10 @@ namespace MXDDoctor
                                 _ActiveView.Extent = envelope;
                             }
                         }
-                        else
+                        else if (envelope.Width != 0 && envelope.Height != 0)
                         {
-                            // A box with zero width or height would divide by zero in the scaling
-                            // below, so the gesture is dropped.
-                            if (envelope.Width == 0 || envelope.Height == 0)
-                                return;
+                            // Only a zoom-out box with area gets here: one with zero width or height
+                            // would divide by zero in the scaling below, so it leaves the extent.
                             // Zoom out stretches the current extent so that what is on screen now
                             // fits inside the dragged box. Each axis is scaled by extent/box. For
                             // an extent from 0 to 100 and a box from 25 to 75, the factor is 2 and
@@ -882,10 +880,10 @@ namespace MXDDoctor
                 this.chkPageLayout.Enabled = (_StatusCollection["Maps"] || _StatusCollection["PageLayout"]) ? true : false;
             }
 
-            this.optionPageLayoutOnly.Enabled = (enable && (chkPageLayout.Checked = true)) ? _StatusCollection["PageLayout"] : false;
-            this.optionMapsOnly.Enabled = (enable && (chkPageLayout.Checked = true)) ? _StatusCollection["Maps"] : false;
-            this.optionPageLayoutandValidMaps.Enabled = (enable && (chkPageLayout.Checked = true)) ? _StatusCollection["PageLayout"] : false;
-            this.optionPageLayoutandNewMap.Enabled = (enable && (chkPageLayout.Checked = true)) ? _StatusCollection["PageLayout"] : false;
+            this.optionPageLayoutOnly.Enabled = (enable && (chkPageLayout.Checked == true)) ? _StatusCollection["PageLayout"] : false;
+            this.optionMapsOnly.Enabled = (enable && (chkPageLayout.Checked == true)) ? _StatusCollection["Maps"] : false;
+            this.optionPageLayoutandValidMaps.Enabled = (enable && (chkPageLayout.Checked == true)) ? _StatusCollection["PageLayout"] : false;
+            this.optionPageLayoutandNewMap.Enabled = (enable && (chkPageLayout.Checked == true)) ? _StatusCollection["PageLayout"] : false;
 
         }
 

@@ -249,6 +249,25 @@ namespace MXDDoctor.Tests
         }
 
         [Fact]
+        public void AZoomOutBoxWithoutHeightEndsTheGesture()
+        {
+            using (Harness h = new Harness())
+            {
+                IActiveView view = PreviewMap(h);
+                h.Call("NavigationToolstrip_Click", h.Get<ToolStripButton>("btnZoomOut"), System.EventArgs.Empty);
+                h.Call("picPreview_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                h.Call("picPreview_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, 300, 100, 0));
+                h.Call("picPreview_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 300, 100, 0));
+                Assert.Equal(new double[] { 0, 0, 1000, 1000 }, Coords(view.Extent));
+
+                // The next click is a gesture of its own: zoom out doubles the extent around it.
+                h.Call("picPreview_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 200, 200, 0));
+                h.Call("picPreview_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 200, 200, 0));
+                Assert.Equal(new double[] { -500, -500, 1500, 1500 }, Coords(view.Extent));
+            }
+        }
+
+        [Fact]
         public void FullExtentRestoresTheMapAndKeepsTheTool()
         {
             using (Harness h = new Harness())
