@@ -90,7 +90,7 @@ namespace MXDDoctor
             }
             catch (Exception ex)
             {
-                string strErrorDescription = ex.Message;
+                RTLMessageBox.Show(Properties.Resources.ErrorCaption + ": " + ex.Message);
             }
         }
 
@@ -155,9 +155,9 @@ namespace MXDDoctor
                     return;
                 }
 
-                // The combo text must start with the map index. Only its first character is
-                // parsed, and a non-digit throws into the catch below.
-                int index = Convert.ToInt16(comboNumberofItems.Text.Substring(0, 1));
+                // The combo text must start with the map index, which ends at the first space. A
+                // non-number throws into the catch below.
+                int index = Convert.ToInt16(comboNumberofItems.Text.Split(' ')[0]);
                 IMap map = _DocumentHelper.get_Map(txtSourceMXD.Text, index);
                 if (map != null)
                 {
@@ -1006,10 +1006,13 @@ namespace MXDDoctor
         {
             this.grpRepairOptions.Enabled = txtSourceMXD.Text != "";
             this.chkTreatAll.Enabled = (txtSourceMXD.Text != "" && txtTargetMXD.Text != "") ? true : false;
-            this.chkTreatAll.Checked = true;
-            // The handler is called directly because assigning Checked = true raises no event when
-            // the box is already checked.
-            this.chkTreatAll_CheckStateChanged(this.chkTreatAll, new EventArgs());
+            // Checking the box raises chkTreatAll_CheckStateChanged only when it was unchecked, so
+            // the handler is called directly when the box is already checked.
+            if (this.chkTreatAll.Checked)
+            {
+                this.chkTreatAll_CheckStateChanged(this.chkTreatAll, new EventArgs());
+            }
+            this.chkTreatAll.CheckState = CheckState.Checked;
              this.btnCreateFixedDocument.Enabled =( txtSourceMXD.Text != "" && txtTargetMXD.Text != "" ) ? true : false;
             // The caret moves to the end so the file name part of a long target path is visible.
             this.txtTargetMXD.SelectionStart = txtTargetMXD.Text.Length;
@@ -1025,6 +1028,7 @@ namespace MXDDoctor
 
             try
             {
+                if (picPreview.Image != null) picPreview.Image.Dispose();
                 picPreview.Image = null;
 
                 if (_ActiveView != null)
@@ -1119,14 +1123,15 @@ namespace MXDDoctor
 
         private void btnReportPrinterSetup_Click(object sender, EventArgs e)
         {
-            // Fresh settings are used every time, so earlier choices are not carried over. Only
-            // the printer settings are passed to printDocument.
+            // Fresh settings are used every time, so earlier choices are not carried over. The
+            // chosen printer and page settings are passed to printDocument.
             pageSetupDialog.PageSettings = new System.Drawing.Printing.PageSettings();
             pageSetupDialog.PrinterSettings = new System.Drawing.Printing.PrinterSettings();
             pageSetupDialog.ShowNetwork = false;
             if (pageSetupDialog.ShowDialog() == DialogResult.OK)
             {
                 printDocument.PrinterSettings = pageSetupDialog.PrinterSettings;
+                printDocument.DefaultPageSettings = pageSetupDialog.PageSettings;
             }
         }
 
