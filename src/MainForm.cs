@@ -431,7 +431,7 @@ namespace MXDDoctor
             // check whether the source document is an ArcMap type document that 
             // was saved as an ArcReader type (fast load) document
 
-            bool isArcMapDoc = false;
+            bool isArcMapFreeDoc = false;
 
             try
             {
@@ -445,7 +445,7 @@ namespace MXDDoctor
                     _DocumentHelper.Present(filePath, "Maps", out isPresent);
                     if (isPresent == false)
                     {
-                        isArcMapDoc = true;
+                        isArcMapFreeDoc = true;
                     }
                 }
             }
@@ -454,7 +454,7 @@ namespace MXDDoctor
                 RTLMessageBox.Show(Properties.Resources.ErrorCaption + ": " + ex.Message);
             }
 
-            return isArcMapDoc;
+            return isArcMapFreeDoc;
         }
 
         private void GenerateReport()
