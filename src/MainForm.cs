@@ -238,16 +238,13 @@ namespace MXDDoctor
 
         private void picPreview_MouseDown(object sender, MouseEventArgs e)
         {
-            int x = e.X;
-            int y = e.Y;
-
             try
             {
                 if (_ActiveView != null)
                 {
                     // The mouse-down point in map units is kept for the whole gesture. It is the
                     // pan start, the feedback anchor and the centre for click-zoom.
-                    _Point = _ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(x, y);
+                    _Point = _ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(e.X, e.Y);
                     if (_CurrentTool == "btnPan")
                     {
                         _ActiveView.ScreenDisplay.PanStart(_Point);
@@ -265,16 +262,13 @@ namespace MXDDoctor
 
         private void picPreview_MouseMove(object sender, MouseEventArgs e)
         {
-            int x = e.X;
-            int y = e.Y;
-
             try
             {
                 if (_ActiveView == null) return;
 
                 if (_InUse == false) return;
 
-                IPoint point = _ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(x, y);
+                IPoint point = _ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(e.X, e.Y);
                 if (_CurrentTool == "btnPan")
                 {
                     _ActiveView.ScreenDisplay.PanMoveTo(point);
@@ -300,16 +294,12 @@ namespace MXDDoctor
 
         private void picPreview_MouseUp(object sender, MouseEventArgs e)
         {
-            int x = e.X;
-            int y = e.Y;
-
             try
             {
                 if (_ActiveView == null) return;
 
                 if (_InUse == false) return;
 
-                IPoint point = _ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(x, y);
                 IEnvelope envelope = null;
                 if (_CurrentTool == "btnPan")
                 {
@@ -759,7 +749,6 @@ namespace MXDDoctor
         /// </summary>
         private void btnCreateFixedDocument_Click(object sender, EventArgs e)
         {
-            string strSource = txtSourceMXD.Text;
             string strTarget = txtTargetMXD.Text;
             AddText("");
 
@@ -1167,10 +1156,9 @@ namespace MXDDoctor
             }
 
             this.printDialog.Document = printDocument;
-            string strDocumentText = txtReport.Text;
             // The reader is created before the dialog opens because printDocument_PrintPage
             // consumes it across pages.
-            _StringReader = new StringReader(strDocumentText);
+            _StringReader = new StringReader(txtReport.Text);
 
             if (printDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1197,7 +1185,7 @@ namespace MXDDoctor
 
             // The page height is measured in lines of the report font. A margin height of 900 with
             // a font height of 15 gives 60 lines.
-            LinesPerPage = (float)e.MarginBounds.Height / PrintFont.GetHeight(e.Graphics);
+            LinesPerPage = e.MarginBounds.Height / PrintFont.GetHeight(e.Graphics);
 
             while (Count < LinesPerPage && ((Line = _StringReader.ReadLine()) != null))
             {
